@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class animationsound : MonoBehaviour {
+
+	Animator ani;
+
+	// Use this for initialization
+	void Start () 
+	{
+		ani = GetComponent<Animator> ();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+		// enable false means sound is on, so the icon animates and music plays.
+		if (AudioController.enable == false) 
+		{
+			ani.SetBool ("run",true);
+			AudioController.Play(0);
+		}
+		else 
+		{
+			ani.SetBool ("run",false);
+			AudioController.Pause(0);
+		}
+	}
+}

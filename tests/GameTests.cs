@@ -75,7 +75,7 @@ public class GameTests
 	[Fact]
 	public void SoundButtonMutesAndUnmutes ()
 	{
-		Do ("click sound");
+		Do ("wait 0.02", "click sound");
 		Assert.True (AudioController.enable);
 		Assert.False (Find ("sound").GetComponent<Animator> ().GetBool ("run"));
 		Assert.False (Playing (0));
@@ -181,8 +181,8 @@ public class GameTests
 		if (cause == "saw")
 		{
 			var head = Find ("head(Clone)");
-			Assert.NotNull (Find ("body(Clone)"));
 			Do ("hit head(Clone) item1(Clone)");
+			Assert.Equal (4, Find ("body(Clone)").GetComponent<Rigidbody2D> ().velocity.y, 3);
 			Assert.Equal (7, head.GetComponent<Rigidbody2D> ().velocity.y, 3);
 			Assert.True (head.transform.localEulerAngles.z > 0);
 		}
@@ -253,7 +253,7 @@ public class GameTests
 		Assert.Equal (Vector3.zero, Find ("Gameover(Clone)").transform.position);
 		Assert.True (Find ("Gameover(Clone)").GetComponent<BoxCollider2D> ().enabled);
 		Assert.False (Find ("Gameover(Clone)").GetComponent<movetoControll> ().enabled);
-		PlayerPrefs.SetInt ("highScore", 0);
+		PlayerPrefs.SetInt ("highScore", 2);
 		Do ("click RePlay");
 		Assert.Equal ("Play", Engine.scene);
 		Assert.True (Playing (5));

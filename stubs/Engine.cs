@@ -44,7 +44,9 @@ namespace UnityEngine
 
 		static void Run (string message)
 		{
-			for (var fresh = Live ().Where (b => !b.started).ToList (); fresh.Count > 0; fresh = Live ().Where (b => !b.started).ToList ())
+			// A script made during another's Start is started before any Update.
+			List<MonoBehaviour> fresh;
+			while ((fresh = Live ().Where (b => !b.started).ToList ()).Count > 0)
 				foreach (var b in fresh)
 				{
 					b.started = true;

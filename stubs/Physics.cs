@@ -52,14 +52,15 @@ namespace UnityEngine
 				float near = 0, far = distance;
 				foreach (var (o, d, c, s) in new [] { (origin.x, direction.x, centre.x, box.size.x), (origin.y, direction.y, centre.y, box.size.y) })
 				{
-					float a = (c - s / 2 - o) / d, b = (c + s / 2 - o) / d;
-					if (d == 0 && Math.Abs (o - c) > s / 2)
-						far = -1;
-					else if (d != 0)
+					if (d == 0)
 					{
-						near = Math.Max (near, Math.Min (a, b));
-						far = Math.Min (far, Math.Max (a, b));
+						if (Math.Abs (o - c) > s / 2)
+							far = -1;
+						continue;
 					}
+					float a = (c - s / 2 - o) / d, b = (c + s / 2 - o) / d;
+					near = Math.Max (near, Math.Min (a, b));
+					far = Math.Min (far, Math.Max (a, b));
 				}
 				if (near <= far)
 					return new RaycastHit2D { collider = box };

@@ -49,7 +49,7 @@ public class PlayerController : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{
-		if(Input.GetKeyUp(KeyCode.Escape))
+		if(Input.GetKeyUp(KeyCode.Escape) && run == false)
 			Application.LoadLevel("start");
         
         // The first tap only starts the run and removes the hint, since run is still false then.
@@ -82,7 +82,7 @@ public class PlayerController : MonoBehaviour
         if (run == false)
             return;
 
-        if(Input.GetKeyDown(KeyCode.Escape))
+        if(Input.GetKeyUp(KeyCode.Escape))
             Application.LoadLevel("Play");
 
         // Falling below -3.5 counts as death.

@@ -126,9 +126,10 @@ public class GameTests
 		Do ("tap");
 		Assert.Equal (-1, Body.velocity.y);
 		var player = Player;
-		Do ("key Escape");
+		Do ("key Escape", "wait 0.02");
+		Assert.Equal ("Play", Engine.scene);
 		Assert.NotSame (player, Player);
-		Do ("wait 0.02");
+		Do ("key Escape", "wait 0.02");
 		Assert.Equal ("start", Engine.scene);
 	}
 

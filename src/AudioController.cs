@@ -10,7 +10,7 @@ public class AudioController : MonoBehaviour
 	/// <summary>
 	/// When true, sound is muted: Play returns early without starting a clip.
 	/// </summary>
-	public static bool enable;
+	public static bool mute;
 
 	// Use this for initialization
 	void Start ()
@@ -31,7 +31,7 @@ public class AudioController : MonoBehaviour
 	/// </summary>
 	public static void Play (int index)
 	{
-		if (enable == true)
+		if (mute == true)
 			return;
 		// A clip already playing is not restarted, so repeated calls do not stutter.
 		if (!audi [index].isPlaying) {

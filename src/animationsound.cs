@@ -13,8 +13,8 @@ public class animationsound : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		// enable false means sound is on, so the icon animates and music plays.
-		if (AudioController.enable == false) 
+		// Unmuted, the icon animates and the music plays.
+		if (AudioController.mute == false) 
 		{
 			ani.SetBool ("run",true);
 			AudioController.Play(0);

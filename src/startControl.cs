@@ -34,10 +34,10 @@ public class startControl : MonoBehaviour
 		if (this.name == "sound") 
 		{
 			// Toggles mute; the click sound plays only if sound is now on.
-			if(AudioController.enable == true)
-				AudioController.enable =false;
+			if(AudioController.mute == true)
+				AudioController.mute =false;
 			else
-				AudioController.enable =true;
+				AudioController.mute =true;
 			AudioController.Play(5);
 		}
 	}

@@ -15,7 +15,7 @@ public class GameTests
 	{
 		Engine.Clear ();
 		Program.Register ();
-		AudioController.enable = false;
+		AudioController.mute = false;
 		GamePlay.fail = false;
 		Engine.Load ("start");
 	}
@@ -76,7 +76,7 @@ public class GameTests
 	public void SoundButtonMutesAndUnmutes ()
 	{
 		Do ("wait 0.02", "click sound");
-		Assert.True (AudioController.enable);
+		Assert.True (AudioController.mute);
 		Assert.False (Find ("sound").GetComponent<Animator> ().GetBool ("run"));
 		Assert.False (Playing (0));
 		Do ("click Play");
